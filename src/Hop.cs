@@ -1,0 +1,68 @@
+namespace TheTracer {
+    using System;
+
+    /// <summary>
+    /// One traced route step; fields are public and filled by callers, with GeoDetails overwriting
+    /// IP and the location fields from a web lookup.
+    /// </summary>
+    internal class Hop {
+        public int ID;
+        public string IP;
+        public string Status;
+        public long RTT;
+        public long RTTmin;
+        public long RTTmax;
+        public long RTTmed;
+        public string Country;
+        public string Latitude;
+        public string Longitude;
+        public string GMT;
+
+        /// <summary>
+        /// Strings start empty rather than null so callers can display or concatenate them before a
+        /// lookup.
+        /// </summary>
+        public Hop() {
+            this.ID = 0;
+            this.IP = "";
+            this.Status = "";
+            this.RTT = 0L;
+            this.RTTmin = 0L;
+            this.RTTmax = 0L;
+            this.RTTmed = 0L;
+            this.Country = "";
+            this.Latitude = "";
+            this.Longitude = "";
+            this.GMT = "";
+        }
+
+        public void GeoDetails() {
+            string requestUriString;
+            string str2 = "YOUR_IPINFODB_API_KEY";
+            requestUriString = "http://api.ipinfodb.com/v3/ip-city/?key=" + str2 + "&ip=" + this.IP;
+            System.Net.WebRequest request = System.Net.WebRequest.Create(requestUriString);
+            request.Method = "GET";
+            System.Net.WebResponse response = request.GetResponse();
+            System.IO.StreamReader reader = new System.IO.StreamReader(response.GetResponseStream());
+            // Only the first line of the reply is read; it holds semicolon-separated fields.
+            string str3 = reader.ReadLine();
+            if (str3 != null) {
+                string[] strArray = str3.Split(new char[] { ';' });
+                // The reply needs at least eleven fields, otherwise indexing throws; IP is
+                // replaced by the address the service reports.
+                this.IP = strArray[2];
+                this.Country = strArray[4];
+                this.Latitude = strArray[8];
+                this.Longitude = strArray[9];
+                this.GMT = strArray[10];
+            }
+            else {
+                reader.Close();
+                response.Close();
+                return;
+            }
+            reader.Close();
+            response.Close();
+        }
+    }
+}
