@@ -42,8 +42,8 @@ namespace TheTracer {
             requestUriString = "http://api.ipinfodb.com/v3/ip-city/?key=" + str2 + "&ip=" + this.IP;
             System.Net.WebRequest request = System.Net.WebRequest.Create(requestUriString);
             request.Method = "GET";
-            System.Net.WebResponse response = request.GetResponse();
-            System.IO.StreamReader reader = new System.IO.StreamReader(response.GetResponseStream());
+            using System.Net.WebResponse response = request.GetResponse();
+            using System.IO.StreamReader reader = new System.IO.StreamReader(response.GetResponseStream());
             // Only the first line of the reply is read; it holds semicolon-separated fields.
             string str3 = reader.ReadLine();
             if (str3 != null) {
