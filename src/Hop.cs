@@ -38,8 +38,8 @@ namespace TheTracer {
 
         public void GeoDetails() {
             string requestUriString;
-            string str2 = "YOUR_IPINFODB_API_KEY";
-            requestUriString = "http://api.ipinfodb.com/v3/ip-city/?key=" + str2 + "&ip=" + this.IP;
+            string apiKey = "YOUR_IPINFODB_API_KEY";
+            requestUriString = "http://api.ipinfodb.com/v3/ip-city/?key=" + apiKey + "&ip=" + this.IP;
             System.Net.WebRequest request = System.Net.WebRequest.Create(requestUriString);
             request.Method = "GET";
             using System.Net.WebResponse response = request.GetResponse();
