@@ -45,9 +45,9 @@ namespace TheTracer {
             using System.Net.WebResponse response = request.GetResponse();
             using System.IO.StreamReader reader = new System.IO.StreamReader(response.GetResponseStream());
             // Only the first line of the reply is read; it holds semicolon-separated fields.
-            string str3 = reader.ReadLine();
-            if (str3 != null) {
-                string[] strArray = str3.Split(new char[] { ';' });
+            string line = reader.ReadLine();
+            if (line != null) {
+                string[] strArray = line.Split(new char[] { ';' });
                 // The reply needs at least eleven fields, otherwise indexing throws; IP is
                 // replaced by the address the service reports.
                 this.IP = strArray[2];
