@@ -47,14 +47,14 @@ namespace TheTracer {
             // Only the first line of the reply is read; it holds semicolon-separated fields.
             string line = reader.ReadLine();
             if (line != null) {
-                string[] strArray = line.Split(new char[] { ';' });
+                string[] fields = line.Split(new char[] { ';' });
                 // The reply needs at least eleven fields, otherwise indexing throws; IP is
                 // replaced by the address the service reports.
-                this.IP = strArray[2];
-                this.Country = strArray[4];
-                this.Latitude = strArray[8];
-                this.Longitude = strArray[9];
-                this.GMT = strArray[10];
+                this.IP = fields[2];
+                this.Country = fields[4];
+                this.Latitude = fields[8];
+                this.Longitude = fields[9];
+                this.GMT = fields[10];
             }
             else {
                 reader.Close();
