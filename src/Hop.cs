@@ -47,7 +47,7 @@ namespace TheTracer {
             // Only the first line of the reply is read; it holds semicolon-separated fields.
             string line = reader.ReadLine();
             if (line != null) {
-                string[] fields = line.Split(new char[] { ';' });
+                string[] fields = line.Split(';');
                 // The reply needs at least eleven fields, otherwise indexing throws; IP is
                 // replaced by the address the service reports.
                 this.IP = fields[2];
